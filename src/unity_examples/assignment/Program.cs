@@ -93,6 +93,6 @@ public static class Program
         enemy.AddComponent<Rigidbody2D>();
         enemy.AddComponent<Animator>();
         Add<zombie>(enemy, "player", player.transform);
-        Add<watpontFollow>(Box("Platform", 18, 3, 3, .5f), "waypoints", new[] { At("Waypoint", 18, 3), At("Waypoint", 22, 3) });
+        Add<waypointFollow>(Box("Platform", 18, 3, 3, .5f), "waypoints", new[] { At("Waypoint", 18, 3), At("Waypoint", 22, 3) });
     }
 }

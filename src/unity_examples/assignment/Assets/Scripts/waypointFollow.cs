@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class watpontFollow : MonoBehaviour
+public class waypointFollow : MonoBehaviour
 {
     [SerializeField]
     private GameObject[] waypoints;
