@@ -59,9 +59,9 @@ public class shooting : MonoBehaviour
     private IEnumerator shoot()
     {
 
-        int num = sr.flipX.CompareTo(true) == -1 ? 1 : -1;
+        int direction = sr.flipX ? -1 : 1;
         animator.SetBool("shot", true);
-        if (num == -1){
+        if (direction == -1){
             AK47.flipX = true;
         }
         else{
@@ -71,9 +71,9 @@ public class shooting : MonoBehaviour
   
         shootSound.Play();
         
-        GameObject atmo = Instantiate(bullet, pos.position, Quaternion.identity);
-        atmo.GetComponent<Rigidbody2D>().velocity = new Vector2(speed * num * Time.fixedDeltaTime, 0);
-        atmo.transform.localScale = new Vector2(atmo.transform.localScale.x * num, atmo.transform.localScale.y);
+        GameObject shot = Instantiate(bullet, pos.position, Quaternion.identity);
+        shot.GetComponent<Rigidbody2D>().velocity = new Vector2(speed * direction * Time.fixedDeltaTime, 0);
+        shot.transform.localScale = new Vector2(shot.transform.localScale.x * direction, shot.transform.localScale.y);
         yield return new WaitForSeconds(0.05f);
         text.text = "Ammo: " + (--mag).ToString();
 
