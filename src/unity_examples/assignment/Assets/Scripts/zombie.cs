@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class zombie : MonoBehaviour
 {
-    private Rigidbody2D rg;
+    private Rigidbody2D rb;
 
     private BoxCollider2D bc;
 
@@ -21,7 +21,7 @@ public class zombie : MonoBehaviour
 
     private void Start()
     {
-        rg = GetComponent<Rigidbody2D>();
+        rb = GetComponent<Rigidbody2D>();
         bc = GetComponent<BoxCollider2D>();
         animator = GetComponent<Animator>();
         shots = 0;
@@ -45,7 +45,7 @@ public class zombie : MonoBehaviour
             }
             animator.SetTrigger("death");
             bc.isTrigger = true;
-            rg.bodyType = RigidbodyType2D.Static;
+            rb.bodyType = RigidbodyType2D.Static;
             StartCoroutine(die());
         }
     }
@@ -60,7 +60,7 @@ public class zombie : MonoBehaviour
        
         if ( transform.localPosition.x - player.transform.localPosition.x < 15f)
         {
-            rg.velocity = new Vector3(-85f * Time.fixedDeltaTime, -2f, 0f);
+            rb.velocity = new Vector3(-85f * Time.fixedDeltaTime, -2f, 0f);
         }
     }
     private void Update()
