@@ -23,9 +23,9 @@ public class Object
         var copy = new GameObject(original.name) { tag = original.tag, layer = original.layer };
         copy.components = original.components.Select(c =>
         {
-            var k = (Component)c.MemberwiseClone();
-            k.gameObject = copy;
-            return k;
+            var clone = (Component)c.MemberwiseClone();
+            clone.gameObject = copy;
+            return clone;
         }).ToList();
         copy.transform.position = position;
         return copy;
